@@ -57,8 +57,10 @@ namespace PasteStation
 
         private void FormWidget_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Closing the widget ends the whole application, because the run form is hidden.
-            System.Windows.Forms.Application.Exit();
+            // Closing the widget ends the whole application, because the run form is hidden. The
+            // close that Application.Exit makes itself does not call it again.
+            if (e.CloseReason != System.Windows.Forms.CloseReason.ApplicationExitCall)
+                System.Windows.Forms.Application.Exit();
         }
     }
 }

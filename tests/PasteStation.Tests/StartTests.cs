@@ -12,10 +12,34 @@ namespace PasteStation.Tests
     public class StartTests
     {
         /// <summary>Runs the start script of the README, as a user starts the program.</summary>
-        public static Process StartProgram()
+        static Process StartProgram(bool redirect = false)
         {
             string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start.sh");
-            return Process.Start(new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false });
+            return Process.Start(new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = redirect, RedirectStandardError = redirect });
+        }
+
+        static string XDoTool(string arguments)
+        {
+            Process xdotool = Process.Start(new ProcessStartInfo("timeout", "60 xdotool " + arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = xdotool.StandardOutput.ReadToEnd().Trim();
+            xdotool.WaitForExit();
+            return output;
+        }
+
+        /// <summary>
+        /// Waits for the condition while answering this process's window messages: after the other
+        /// tests this process may own the clipboard, and the program blocks in reading it until the
+        /// owner answers.
+        /// </summary>
+        static bool Wait(Func<bool> condition, int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
         }
 
         [Fact]
@@ -40,6 +64,31 @@ namespace PasteStation.Tests
                 foreach (Process p in new[] { first, second })
                     if (p != null && !p.HasExited)
                         p.Kill();
+            }
+        }
+
+        [Fact]
+        public void ExitInTheOptionsMenuEndsTheProgram()
+        {
+            Process program = StartProgram(true);
+            try
+            {
+                var output = program.StandardOutput.ReadToEndAsync();
+                var errors = program.StandardError.ReadToEndAsync();
+                string widget = XDoTool("search --sync --name \"^Pastestation Widget$\"");
+                Wait(() => false, 1000);
+                // A right click opens the options menu; x is the mnemonic of E&xit.
+                XDoTool("mousemove --window " + widget + " 50 50 click 3");
+                Wait(() => false, 500);
+                XDoTool("key x");
+                Assert.True(Wait(() => program.HasExited, 10000));
+                Assert.Equal(0, program.ExitCode);
+                Assert.Equal("", output.Result + errors.Result);
+            }
+            finally
+            {
+                if (!program.HasExited)
+                    program.Kill();
             }
         }
     }
