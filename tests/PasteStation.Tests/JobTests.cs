@@ -32,6 +32,11 @@ namespace PasteStation.Tests
         {
             widget.Dispose();
             main.Dispose();
+            // This process answers no other program while a test waits: it gives the clipboard up
+            // and lets Mono carry out the disposal, so that the program started by StartTests
+            // neither blocks in reading the clipboard nor lies under a window of this process.
+            Clipboard.Clear();
+            Application.DoEvents();
             File.Delete(ConfigFile);
             RunKey().DeleteValue("Pastestation", false);
             Directory.Delete(dir, true);

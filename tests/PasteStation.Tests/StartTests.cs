@@ -26,22 +26,6 @@ namespace PasteStation.Tests
             return output;
         }
 
-        /// <summary>
-        /// Waits for the condition while answering this process's window messages: after the other
-        /// tests this process may own the clipboard, and the program blocks in reading it until the
-        /// owner answers.
-        /// </summary>
-        static bool Wait(Func<bool> condition, int milliseconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return condition();
-        }
-
         [Fact]
         public void ASecondStartReturnsAtOnceWhileTheFirstRuns()
         {
@@ -75,13 +59,13 @@ namespace PasteStation.Tests
             {
                 var output = program.StandardOutput.ReadToEndAsync();
                 var errors = program.StandardError.ReadToEndAsync();
-                string widget = XDoTool("search --sync --name \"^Pastestation Widget$\"");
-                Wait(() => false, 1000);
+                string widget = XDoTool("search --sync --onlyvisible --pid " + program.Id + " --name \"^Pastestation Widget$\"");
+                Thread.Sleep(1000);
                 // A right click opens the options menu; x is the mnemonic of E&xit.
                 XDoTool("mousemove --window " + widget + " 50 50 click 3");
-                Wait(() => false, 500);
+                Thread.Sleep(500);
                 XDoTool("key x");
-                Assert.True(Wait(() => program.HasExited, 10000));
+                Assert.True(program.WaitForExit(10000));
                 Assert.Equal(0, program.ExitCode);
                 Assert.Equal("", output.Result + errors.Result);
             }
