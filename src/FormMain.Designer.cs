@@ -109,6 +109,7 @@ namespace PasteStation
             // 
             // notifyIcon
             // 
+            this.notifyIcon.ContextMenuStrip = this.contextMenuStrip_Systray;
             this.notifyIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIcon.Icon")));
             this.notifyIcon.Text = "Pastestation";
             this.notifyIcon.Click += new System.EventHandler(this.notifyIcon_Click);

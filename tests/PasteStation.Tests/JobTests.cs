@@ -231,6 +231,17 @@ namespace PasteStation.Tests
         }
 
         [Fact]
+        public void TheTrayIconsMenuSnapsTheWidgetToACorner()
+        {
+            ToolStripItemCollection items = Field<NotifyIcon>(main, "notifyIcon").ContextMenuStrip.Items;
+            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            items["upperLeftToolStripMenuItem"].PerformClick();
+            Assert.Equal(area.Location, widget.Location);
+            items["lowerRightToolStripMenuItem"].PerformClick();
+            Assert.Equal(new Point(area.Right - widget.Width, area.Bottom - widget.Height), widget.Location);
+        }
+
+        [Fact]
         public void ClearClipboardEmptiesIt()
         {
             Clipboard.SetText("text");
