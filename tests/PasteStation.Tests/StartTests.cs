@@ -26,16 +26,20 @@ namespace PasteStation.Tests
             return output;
         }
 
+        /// <summary>Waits until the started program shows its widget; returns the widget's window.</summary>
+        static string Widget(Process program)
+        {
+            return XDoTool("search --sync --onlyvisible --pid " + program.Id + " --name \"^Pastestation Widget$\"");
+        }
+
         [Fact]
         public void ASecondStartReturnsAtOnceWhileTheFirstRuns()
         {
             Process first = StartProgram(), second = null;
             try
             {
-                // The script builds, then becomes the program, named after it.
-                for (int i = 0; i < 600 && !first.HasExited && Path.GetFileName(Process.GetProcessById(first.Id).ProcessName) != "PasteStation"; i++)
-                    Thread.Sleep(100);
-                Thread.Sleep(3000);
+                Widget(first);
+                Thread.Sleep(1000);
                 Assert.False(first.HasExited);
 
                 second = StartProgram();
@@ -59,7 +63,7 @@ namespace PasteStation.Tests
             {
                 var output = program.StandardOutput.ReadToEndAsync();
                 var errors = program.StandardError.ReadToEndAsync();
-                string widget = XDoTool("search --sync --onlyvisible --pid " + program.Id + " --name \"^Pastestation Widget$\"");
+                string widget = Widget(program);
                 Thread.Sleep(1000);
                 // A right click opens the options menu; x is the mnemonic of E&xit.
                 XDoTool("mousemove --window " + widget + " 50 50 click 3");
