@@ -260,24 +260,24 @@ namespace PasteStation.Tests
             RunKey().DeleteValue("Pastestation");
 
             StartMain();
-            Assert.True(Item("alwaysOnTopToolStripMenuItem").Checked);
-            Assert.True(widget.TopMost);
-            Assert.True(Item("showOnStartupToolStripMenuItem").Checked);
-            Assert.NotNull(RunKey().GetValue("Pastestation"));
-            Assert.True(Item("alwaysHideToolStripMenuItem").Checked);
-            Assert.False(widget.Visible);
+            AssertOptions(true);
             widget.Dispose();
             main.Dispose();
 
             File.WriteAllText(ConfigFile, "not xml");
             StartMain();
             Assert.False(File.Exists(ConfigFile));
-            Assert.False(Item("alwaysOnTopToolStripMenuItem").Checked);
-            Assert.False(widget.TopMost);
-            Assert.False(Item("showOnStartupToolStripMenuItem").Checked);
-            Assert.Null(RunKey().GetValue("Pastestation"));
-            Assert.False(Item("alwaysHideToolStripMenuItem").Checked);
-            Assert.True(widget.Visible);
+            AssertOptions(false);
+
+            void AssertOptions(bool on)
+            {
+                Assert.Equal(on, Item("alwaysOnTopToolStripMenuItem").Checked);
+                Assert.Equal(on, widget.TopMost);
+                Assert.Equal(on, Item("showOnStartupToolStripMenuItem").Checked);
+                Assert.Equal(on, RunKey().GetValue("Pastestation") != null);
+                Assert.Equal(on, Item("alwaysHideToolStripMenuItem").Checked);
+                Assert.Equal(!on, widget.Visible);
+            }
         }
     }
 }
