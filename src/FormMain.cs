@@ -14,9 +14,10 @@ namespace PasteStation
         /// </summary>
         private FormWidget frmWidget = new FormWidget();
         /// <summary>
-        /// The settings file sits directly in the roaming application data folder.
+        /// The settings file sits directly in the roaming application data folder, under a name of
+        /// its own so that no other program's file there is read, deleted or overwritten.
         /// </summary>
-        private String FILE_Config = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\config.xml";
+        private String FILE_Config = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Pastestation.config.xml";
         /// <summary>
         /// Each flag is stored as the string "1" or "0". Any other value, including null when no
         /// file was loaded, counts as off.
@@ -98,9 +99,8 @@ namespace PasteStation
             try
             {
                 XmlSerializer xml = new XmlSerializer(gConfig.GetType());
-                StreamReader sr = new StreamReader(FILE_Config);
-                gConfig = (STRUCT_CONFIG)xml.Deserialize(sr);
-                sr.Close();          
+                using (StreamReader sr = new StreamReader(FILE_Config))
+                    gConfig = (STRUCT_CONFIG)xml.Deserialize(sr);
             }
             catch (Exception)
             {

@@ -12,11 +12,11 @@ namespace PasteStation.Tests
 {
     /// <summary>
     /// Each test runs a real FormMain, shown as Application.Run shows it, with its own widget, the
-    /// real clipboard, config.xml and the Mono registry.
+    /// real clipboard, the options file and the Mono registry.
     /// </summary>
     public class JobTests : IDisposable
     {
-        static readonly string ConfigFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\config.xml";
+        static readonly string ConfigFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Pastestation.config.xml";
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         FormMain main;
         FormWidget widget;
@@ -252,6 +252,9 @@ namespace PasteStation.Tests
         [Fact]
         public void SavedOptionsApplyAtTheNextStartAndABrokenFileIsDeleted()
         {
+            // Another program's config.xml in the same folder is neither read, deleted nor overwritten.
+            string otherConfig = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\config.xml";
+            File.WriteAllText(otherConfig, "other");
             Item("alwaysOnTopToolStripMenuItem").PerformClick();
             Item("showOnStartupToolStripMenuItem").PerformClick();
             Item("alwaysHideToolStripMenuItem").PerformClick();
@@ -268,6 +271,8 @@ namespace PasteStation.Tests
             StartMain();
             Assert.False(File.Exists(ConfigFile));
             AssertOptions(false);
+            Assert.Equal("other", File.ReadAllText(otherConfig));
+            File.Delete(otherConfig);
 
             void AssertOptions(bool on)
             {
