@@ -164,8 +164,13 @@ namespace PasteStation
             saveFileDialog.Filter = "Joint Photographic Expert Group (*.jpg)|*.jpg";
             if (saveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                // Always encodes JPEG, whatever extension the user types.
-                System.Windows.Forms.Clipboard.GetImage().Save(saveFileDialog.FileName, ImageFormat.Jpeg);
+                // Always encodes JPEG, whatever extension the user types. Nothing is saved when the
+                // clipboard no longer holds an image once the dialog closes.
+                using (System.Drawing.Image image = System.Windows.Forms.Clipboard.GetImage())
+                {
+                    if (image != null)
+                        image.Save(saveFileDialog.FileName, ImageFormat.Jpeg);
+                }
             }
         }
 
@@ -316,6 +321,7 @@ namespace PasteStation
                 // logon. The quotes keep paths with spaces whole.
                 Microsoft.Win32.RegistryKey rkApp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
                 rkApp.SetValue("Pastestation", "\"" + System.Windows.Forms.Application.ExecutablePath.ToString() + "\"");
+                rkApp.Close();
                 showOnStartupToolStripMenuItem.Checked = true;
             }
             else
@@ -328,6 +334,7 @@ namespace PasteStation
                     rkApp.DeleteValue("Pastestation");
                     showOnStartupToolStripMenuItem.Checked = false;
                 }
+                rkApp.Close();
             }
 
             WidgetAlignment("DOWNRIGHT");
@@ -446,11 +453,13 @@ namespace PasteStation
                     rkApp.DeleteValue("Pastestation");
                     showOnStartupToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Unchecked;
                 }
+                rkApp.Close();
             }
             else
             {
                 Microsoft.Win32.RegistryKey rkApp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
                 rkApp.SetValue("Pastestation", "\"" + System.Windows.Forms.Application.ExecutablePath.ToString() + "\"");
+                rkApp.Close();
                 showOnStartupToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
             }
             SaveConfig();
