@@ -12,7 +12,7 @@ namespace PasteStation
         /// The widget is the visible part. This form stays hidden and owns the polling timer, the
         /// tray icon and both menus.
         /// </summary>
-        private FormWidget frmWidget = new FormWidget();
+        private FormWidget frmWidget;
         /// <summary>
         /// The settings file sits directly in the roaming application data folder, under a name of
         /// its own so that no other program's file there is read, deleted or overwritten.
