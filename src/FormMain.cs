@@ -320,7 +320,7 @@ namespace PasteStation
                 // The Run value holds the quoted executable path, so Windows starts the app at
                 // logon. The quotes keep paths with spaces whole.
                 Microsoft.Win32.RegistryKey rkApp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-                rkApp.SetValue("Pastestation", "\"" + System.Windows.Forms.Application.ExecutablePath.ToString() + "\"");
+                rkApp.SetValue("Pastestation", "\"" + System.Windows.Forms.Application.ExecutablePath + "\"");
                 rkApp.Close();
                 showOnStartupToolStripMenuItem.Checked = true;
             }
@@ -458,7 +458,7 @@ namespace PasteStation
             else
             {
                 Microsoft.Win32.RegistryKey rkApp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-                rkApp.SetValue("Pastestation", "\"" + System.Windows.Forms.Application.ExecutablePath.ToString() + "\"");
+                rkApp.SetValue("Pastestation", "\"" + System.Windows.Forms.Application.ExecutablePath + "\"");
                 rkApp.Close();
                 showOnStartupToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
             }
