@@ -14,14 +14,14 @@ namespace PasteStation.Tests
     /// Each test runs a real FormMain, shown as Application.Run shows it, with its own widget, the
     /// real clipboard, the options file and the Mono registry.
     /// </summary>
-    public class JobTests : IDisposable
+    public class FormMainTests : IDisposable
     {
         static readonly string ConfigFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Pastestation.config.xml";
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         FormMain main;
         FormWidget widget;
 
-        public JobTests()
+        public FormMainTests()
         {
             File.Delete(ConfigFile);
             Directory.CreateDirectory(dir);
